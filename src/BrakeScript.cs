@@ -41,9 +41,7 @@ public class BrakeScript : MonoBehaviour {
 						light1.GetComponent<Light>().intensity = 8f;
 						light2.GetComponent<Light>().intensity = 8f;
 						
-						// Writes rotation.y and rotation.z, which are quaternion parts, into Euler
-						// angles, so yaw and roll come out near zero rather than being kept.
-						player.transform.eulerAngles = new Vector3 (2, player.transform.rotation.y, player.transform.rotation.z);
+						player.transform.eulerAngles = new Vector3 (2, player.transform.eulerAngles.y, player.transform.eulerAngles.z);
 						
 						
 						// Pitches the car 2 degrees on press; Wait levels it again one second
@@ -58,7 +56,7 @@ public class BrakeScript : MonoBehaviour {
 						light2.GetComponent<Light>().intensity = 3f;
 						
 						
-						player.transform.eulerAngles = new Vector3 (0, player.transform.rotation.y, player.transform.rotation.z);
+						player.transform.eulerAngles = new Vector3 (0, player.transform.eulerAngles.y, player.transform.eulerAngles.z);
 						
 						brake = false;
 						
@@ -71,7 +69,7 @@ public class BrakeScript : MonoBehaviour {
 						light2.GetComponent<Light>().intensity = 8f;
 						
 						
-						player.transform.eulerAngles = new Vector3 (0, player.transform.rotation.y, player.transform.rotation.z);
+						player.transform.eulerAngles = new Vector3 (0, player.transform.eulerAngles.y, player.transform.eulerAngles.z);
 						
 						brake = true;
 					}
@@ -87,7 +85,7 @@ public class BrakeScript : MonoBehaviour {
 	IEnumerator Wait() {
 		
 		yield return new WaitForSeconds (1);
-		player.transform.eulerAngles = new Vector3(0,player.transform.rotation.y,player.transform.rotation.z);
+		player.transform.eulerAngles = new Vector3(0,player.transform.eulerAngles.y,player.transform.eulerAngles.z);
 		
 	}
 	

@@ -46,6 +46,19 @@ public class CarContolScript : MonoBehaviour {
 		
 		raceValue = 0;
 		brakeValue = 0;
+		// GameStart adds this at run time, so the wheels come from the car's CarBasicControlling
+		// and the buttons are found by name.
+		CarBasicControlling basic = GetComponent<CarBasicControlling>();
+		WheelFL = basic.WheelFL;
+		WheelFR = basic.WheelFR;
+		WheelRL = basic.WheelRL;
+		WheelRR = basic.WheelRR;
+		WheelFLTransform = basic.WheelFLTransform.transform;
+		WheelFRTransform = basic.WheelFRTransform.transform;
+		WheelRLTransform = basic.WheelRLTransform.transform;
+		WheelRRTransform = basic.WheelRRTransform.transform;
+		race = GameObject.Find ("Race");
+		brake = GameObject.Find ("Brake");
 		rigidbody.centerOfMass = new Vector3(0,-0.1f,0);
 		//to set the starting slip value
 		WithRaceSlip();
@@ -144,6 +157,10 @@ public class CarContolScript : MonoBehaviour {
 			// While accelerating, front brake torque is 0, which clears the coasting brake.
 			maxTorque = 50f;
 			decellarationSpeed = 0f;
+			WheelFR.brakeTorque = decellarationSpeed;
+			WheelFL.brakeTorque = decellarationSpeed;
+			WheelRR.brakeTorque = decellarationSpeed;
+			WheelRL.brakeTorque = decellarationSpeed;
 			if(currentSpeed < topSpeed)
 			{
 				WheelRR.motorTorque = maxTorque * raceValue;
@@ -178,8 +195,6 @@ public class CarContolScript : MonoBehaviour {
 		// while pressing brake slowing down
 		if(brakeValue == 1)
 		{
-			// Brake torque on the rear wheels is not cleared when the brake is released, so it
-			// stays at 100.
 			decellarationSpeed = 100f;
 			WheelRR.brakeTorque = decellarationSpeed;
 			WheelRL.brakeTorque = decellarationSpeed;

@@ -42,6 +42,7 @@ public class CarHealth : MonoBehaviour {
 		if (healthBarR1.width < 0f) {
 			PlayerPrefs.SetInt ("Score", score);
 			PlayerPrefs.SetFloat ("Distance", distance);
+			PlayerPrefs.SetInt ("TotalCash", PlayerPrefs.GetInt ("TotalCash") + TrafficAI.gameCash);
 			healthBarR1.width = 0;
 			Application.LoadLevel ("GameOver");
 		}

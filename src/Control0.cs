@@ -65,10 +65,10 @@ public class Control0 : MonoBehaviour {
 
 	void Start () {
 		isShowingSunNight = false;
-		car1Unlock = false;
-		car2Unlock = false;
-		car3Unlock = false;
-		car4Unlock = false;
+		car1Unlock = PlayerPrefs.GetInt ("Car1Unlock") == 1;
+		car2Unlock = PlayerPrefs.GetInt ("Car2Unlock") == 1;
+		car3Unlock = PlayerPrefs.GetInt ("Car3Unlock") == 1;
+		car4Unlock = PlayerPrefs.GetInt ("Car4Unlock") == 1;
 		totalCash = PlayerPrefs.GetInt ("TotalCash");
 		index = 0;
 	}
@@ -178,8 +178,8 @@ public class Control0 : MonoBehaviour {
 				
 			}
 				}
-		// This only draws the lock icon; the unlock flags are reset to false in Start and are not
-		// read from PlayerPrefs, so every car starts locked again when the scene loads.
+		// This only draws the lock icon; the unlock flags are read from PlayerPrefs in Start, so a
+		// bought car stays unlocked when the scene loads again.
 		if (index == 0) {
 
 		} else if (index == 1 || index == -5) {
@@ -237,15 +237,15 @@ public class Control0 : MonoBehaviour {
 				if(GUI.Button(unlockR,string.Empty,unlock))
 				{
 					
-					// A purchase needs cash at least equal to the price; the new balance is
-					// written to PlayerPrefs at once, but the unlock itself is held only in this
-					// field.
+					// A purchase needs cash at least equal to the price; the new balance and the
+					// unlock are both written to PlayerPrefs at once.
 					if(totalCash > 100000 || totalCash == 100000)
 					{
 						totalCash = totalCash - 100000;
 						PlayerPrefs.SetInt("TotalCash",totalCash);
 						
 						car1Unlock = true;
+						PlayerPrefs.SetInt("Car1Unlock",1);
 					}
 					
 					
@@ -272,6 +272,7 @@ public class Control0 : MonoBehaviour {
 						PlayerPrefs.SetInt("TotalCash",totalCash);
 						
 						car2Unlock = true;
+						PlayerPrefs.SetInt("Car2Unlock",1);
 					}
 					
 					
@@ -298,6 +299,7 @@ public class Control0 : MonoBehaviour {
 						PlayerPrefs.SetInt("TotalCash",totalCash);
 						
 						car3Unlock = true;
+						PlayerPrefs.SetInt("Car3Unlock",1);
 					}
 					
 					
@@ -323,6 +325,7 @@ public class Control0 : MonoBehaviour {
 						PlayerPrefs.SetInt("TotalCash",totalCash);
 						
 						car4Unlock = true;
+						PlayerPrefs.SetInt("Car4Unlock",1);
 					}
 					
 					
@@ -351,7 +354,7 @@ public class Control0 : MonoBehaviour {
 			if (index == 0) {
 				if (GUI.Button (playR, string.Empty, play)) {
 					// The selected index is saved as shown, so a car reached by going backward is
-					// stored as a negative value such as -5.
+					// stored as a negative value such as -5; GameStart maps it to the car shown.
 					PlayerPrefs.SetInt ("Index", index);
 					isShowingSunNight = true;
 					

@@ -25,10 +25,16 @@ public class GameStart : MonoBehaviour
 		// Get Player Index
 		index = PlayerPrefs.GetInt("Index");
 		
+		// Control0 saves a car reached backward as -k, which shows car 6 - k
+		if(index < 0)
+		{
+			index = index + 6;
+		}
+		
 		// Reset Index if Not Valid
 		if(index == 5)
 		{
-			// Only a stored 5 is remapped; any other value indexes cars directly.
+			// A stored 5 has no car of its own and spawns the first.
 			index = 0;
 		}
 		

@@ -95,6 +95,7 @@ public class PauseResume : MonoBehaviour {
 			}
 			if(GUI.Button(mainMenuR,"Menu",mainMenuStyle))
 			{
+				Time.timeScale = 1;
 				Application.LoadLevel("Level0");
 			}
 

@@ -70,7 +70,7 @@ public class RaceScript : MonoBehaviour
 						light2.GetComponent<Light>().intensity = 3;
 						
 						// Set Player X Rotation
-						player.transform.eulerAngles = new Vector3(-1.5f, player.transform.rotation.y, player.transform.rotation.z);
+						player.transform.eulerAngles = new Vector3(-1.5f, player.transform.eulerAngles.y, player.transform.eulerAngles.z);
 						
 						// Wait Before Racing
 						StartCoroutine(Wait());
@@ -90,7 +90,7 @@ public class RaceScript : MonoBehaviour
 						light2.GetComponent<Light>().intensity = 8;
 						
 						// Set Player X Rotation
-						player.transform.eulerAngles = new Vector3(0, player.transform.rotation.y, player.transform.rotation.z);
+						player.transform.eulerAngles = new Vector3(0, player.transform.eulerAngles.y, player.transform.eulerAngles.z);
 						
 						// Set Race To False
 						race = false;
@@ -130,7 +130,7 @@ public class RaceScript : MonoBehaviour
 		// Then Set Player X Rotation to 0
 		yield return new WaitForSeconds(1f);
 		// Levels the car one second after a press, even if the touch is still held.
-		player.transform.eulerAngles = new Vector3(0, player.transform.rotation.y, player.transform.rotation.z);
+		player.transform.eulerAngles = new Vector3(0, player.transform.eulerAngles.y, player.transform.eulerAngles.z);
 	}
 	
 }
