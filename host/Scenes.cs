@@ -43,7 +43,7 @@ public static class Scenes {
 
 	static void DriveScene () {
 		GameStart game = new GameObject ("GameStart").AddComponent<GameStart> ();
-		game.carSpawn = Make ("CarSpawn", null, 0, 1, 10);
+		game.carSpawn = Make ("CarSpawn", null, 0, 1.56f, 10);
 		game.cars = new GameObject[5];
 		for (int i = 0; i < 5; i++) game.cars[i] = Engine.Prefab (() => Car ("Car" + i, game.carSpawn));
 		Road (1, 0);
@@ -109,10 +109,10 @@ public static class Scenes {
 		basic.WheelFR = Wheel (car, "WheelFR", 1, 1.4f);
 		basic.WheelRL = Wheel (car, "WheelRL", -1, -1.4f);
 		basic.WheelRR = Wheel (car, "WheelRR", 1, -1.4f);
-		basic.WheelFLTransform = Make ("WheelFLMesh", car.transform, -1, -0.4f, 1.4f);
-		basic.WheelFRTransform = Make ("WheelFRMesh", car.transform, 1, -0.4f, 1.4f);
-		basic.WheelRLTransform = Make ("WheelRLMesh", car.transform, -1, -0.4f, -1.4f);
-		basic.WheelRRTransform = Make ("WheelRRMesh", car.transform, 1, -0.4f, -1.4f);
+		basic.WheelFLTransform = Make ("WheelFLMesh", car.transform, -1, -0.9f, 1.4f);
+		basic.WheelFRTransform = Make ("WheelFRMesh", car.transform, 1, -0.9f, 1.4f);
+		basic.WheelRLTransform = Make ("WheelRLMesh", car.transform, -1, -0.9f, -1.4f);
+		basic.WheelRRTransform = Make ("WheelRRMesh", car.transform, 1, -0.9f, -1.4f);
 		basic.backLightObject = Make ("BackLight", car.transform, 0, 0.2f, -2.2f);
 		basic.backLightObject.AddComponent<Renderer> ();
 		for (int i = 1; i <= 2; i++) {
@@ -121,7 +121,7 @@ public static class Scenes {
 			light.tag = "BackLight" + i;
 		}
 		Box (Make ("CarFront", car.transform, 0, 0, 2.3f), new Vector3 (2, 1, 0.2f)).AddComponent<CarFront> ();
-		Box (Make ("CarBack", car.transform, 0, 0, -2.3f), new Vector3 (2, 1, 0.2f)).tag = "PlayerBack";
+		Box (Make ("CarBack", car.transform, 0, 0, -2.3f), new Vector3 (2, 2, 0.2f)).tag = "PlayerBack";
 		Add<PauseResume> (car);
 		Add<CarHealth> (car).startPoint = spawn;
 		CameraChanging cameras = Add<CameraChanging> (car);
@@ -156,7 +156,7 @@ public static class Scenes {
 	}
 
 	static WheelCollider Wheel (GameObject body, string name, float x, float z) {
-		return Make (name, body.transform, x, -0.4f, z).AddComponent<WheelCollider> ();
+		return Make (name, body.transform, x, -0.9f, z).AddComponent<WheelCollider> ();
 	}
 
 	static GameObject Make (string name, Transform parent, float x, float y, float z) {
