@@ -43,19 +43,19 @@ public static class Host {
 			Input.acceleration = new Vector3 (float.Parse (w[1]), 0, 0);
 			break;
 		case "move":
-			Find (w[1]).transform.position = new Vector3 (float.Parse (w[2]), float.Parse (w[3]), float.Parse (w[4]));
+			Named (w[1]).transform.position = new Vector3 (float.Parse (w[2]), float.Parse (w[3]), float.Parse (w[4]));
 			break;
 		case "rpm":
-			foreach (WheelCollider wheel in Find (w[1]).GetComponentsInChildren<WheelCollider> ()) wheel.rpm = float.Parse (w[2]);
+			foreach (WheelCollider wheel in Named (w[1]).GetComponentsInChildren<WheelCollider> ()) wheel.rpm = float.Parse (w[2]);
 			break;
 		case "hit":
-			Find (w[1]).SendMessage ("OnCollisionEnter", new Collision (Find (w[2])));
+			Named (w[1]).SendMessage ("OnCollisionEnter", new Collision (Named (w[2])));
 			break;
 		case "enter":
-			Find (w[1]).SendMessage ("OnTriggerEnter", Find (w[2]).GetComponent<Collider> ());
+			Named (w[1]).SendMessage ("OnTriggerEnter", Named (w[2]).GetComponent<Collider> ());
 			break;
 		case "show":
-			Show (Find (w[1]).transform, "");
+			Show (Named (w[1]).transform, "");
 			break;
 		case "prefs":
 			foreach (var pref in Engine.Prefs ()) Engine.Print (pref.Key + " = " + pref.Value);
@@ -72,6 +72,12 @@ public static class Host {
 	public static GameObject Find (string name) {
 		GameObject found = GameObject.Find (name);
 		return found != null ? found : GameObject.FindGameObjectWithTag (name);
+	}
+
+	static GameObject Named (string name) {
+		GameObject found = Find (name);
+		if (found == null) throw new ArgumentException ("no object " + name);
+		return found;
 	}
 
 	static void Show (Transform t, string indent) {

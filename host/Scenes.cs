@@ -52,7 +52,7 @@ public static class Scenes {
 		Box (Make ("Guardrail", null, -11, 1, 200), new Vector3 (1, 2, 400)).tag = "Guardrail";
 		Button<RaceScript> ("Race", new Rect (1100, 220, 160, 160));
 		Button<BrakeScript> ("Brake", new Rect (20, 220, 160, 160));
-		GameObject view = Make ("Main Camera", null, 0, 5, -4);
+		GameObject view = Make ("Camera", null, 0, 5, -4);
 		view.AddComponent<Camera> ();
 		view.AddComponent<TrafficAI2> ();
 		for (int i = 0; i < 12; i++) Make ("" + i, view.transform, 0, 5, -4);
