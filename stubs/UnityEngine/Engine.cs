@@ -68,6 +68,8 @@ namespace UnityEngine {
 			Input.acceleration = Vector3.zero;
 			touches.Clear ();
 			pressed.Clear ();
+			Input.down.Clear ();
+			Input.up.Clear ();
 			click = null;
 			quit = false;
 		}

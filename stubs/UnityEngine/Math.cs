@@ -10,8 +10,6 @@ namespace UnityEngine {
 		public Vector2 (float x, float y) { this.x = x; this.y = y; }
 
 		public static Vector2 zero { get { return new Vector2 (0, 0); } }
-
-		public override string ToString () { return string.Format ("({0:F1}, {1:F1})", x, y); }
 	}
 
 	public struct Vector3 {

@@ -61,8 +61,6 @@ namespace UnityEngine {
 		internal List<Component> components = new List<Component> ();
 		Transform myTransform;
 
-		public GameObject () : this ("New Game Object") {
-		}
 		public GameObject (string name) {
 			this.name = name;
 			myTransform = AddComponent<Transform> ();
@@ -158,7 +156,7 @@ namespace UnityEngine {
 
 		public GameObject gameObject { get { return owner; } }
 		public Transform transform { get { return owner.transform; } }
-		public string tag { get { return owner.tag; } set { owner.tag = value; } }
+		public string tag { get { return owner.tag; } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody> (); } }
 		public GUITexture guiTexture { get { return GetComponent<GUITexture> (); } }
 		public AudioSource audio { get { return GetComponent<AudioSource> (); } }

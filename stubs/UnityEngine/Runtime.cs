@@ -13,7 +13,7 @@ namespace UnityEngine {
 		public static float time { get { return (float)Engine.clock; } }
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
 
 	public enum KeyCode { Escape }
 
