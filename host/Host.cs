@@ -1,13 +1,23 @@
 // The start: does the Unity player's part. It loads a scene (Scenes.cs), then reads a player's
 // commands from standard input, one a line, and runs the frames they ask for.
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
 public static class Host {
 
+	// The saved PlayerPrefs, kept between runs as the device keeps them: a line a value.
+	const string saved = "playerprefs.txt";
+
 	static void Main (string[] args) {
+		if (File.Exists (saved)) {
+			foreach (string[] w in File.ReadAllLines (saved).Select (l => l.Split (' '))) {
+				if (w[0] == "float") PlayerPrefs.SetFloat (w[1], float.Parse (w[2]));
+				else PlayerPrefs.SetInt (w[1], int.Parse (w[2]));
+			}
+		}
 		Scenes.Register ();
 		Engine.LoadLevel (args.Length > 0 ? args[0] : "Level0");
 		string line;
@@ -18,6 +28,7 @@ public static class Host {
 				Console.WriteLine ("cannot do: " + line);
 			}
 		}
+		File.WriteAllLines (saved, Engine.Prefs ().Select (p => (p.Value is float ? "float " : "int ") + p.Key + " " + p.Value));
 	}
 
 	// Runs one command; blank lines and lines that begin with # are skipped.
@@ -44,6 +55,9 @@ public static class Host {
 			break;
 		case "move":
 			Named (w[1]).transform.position = new Vector3 (float.Parse (w[2]), float.Parse (w[3]), float.Parse (w[4]));
+			break;
+		case "turn":
+			Named (w[1]).transform.eulerAngles = new Vector3 (float.Parse (w[2]), float.Parse (w[3]), float.Parse (w[4]));
 			break;
 		case "rpm":
 			foreach (WheelCollider wheel in Named (w[1]).GetComponentsInChildren<WheelCollider> ()) wheel.rpm = float.Parse (w[2]);

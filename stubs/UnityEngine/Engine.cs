@@ -97,14 +97,21 @@ namespace UnityEngine {
 			pressed = new HashSet<KeyCode> ();
 			gui.Clear ();
 
-			List<MonoBehaviour> scripts = objects.Where (o => o.activeInHierarchy)
-				.SelectMany (o => o.components).OfType<MonoBehaviour> ().ToList ();
-			foreach (MonoBehaviour s in scripts) {
-				if (!s.started && Runs (s)) {
-					s.started = true;
-					Call (s, "Start");
+			// Scripts added by a Start start in the same frame.
+			List<MonoBehaviour> scripts;
+			bool starting;
+			do {
+				scripts = objects.Where (o => o.activeInHierarchy)
+					.SelectMany (o => o.components).OfType<MonoBehaviour> ().ToList ();
+				starting = false;
+				foreach (MonoBehaviour s in scripts) {
+					if (!s.started && Runs (s)) {
+						s.started = true;
+						starting = true;
+						Call (s, "Start");
+					}
 				}
-			}
+			} while (starting);
 			if (Time.timeScale > 0) Each (scripts, "FixedUpdate");
 			Each (scripts, "Update");
 			foreach (Routine r in routines.ToList ()) {
