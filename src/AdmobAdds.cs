@@ -16,6 +16,8 @@ public class AdmobAdds : MonoBehaviour {
 	/// </summary>
 	void _LoadBanner ()
 	{
+		// One left from an earlier load of the scene is released before a new one is made.
+		if (bannerView != null) bannerView.Destroy ();
 		bannerView = new BannerView(BannerID,AdSize.Banner,AdPosition.Bottom);
 		// Create an empty ad request.
 		AdRequest request = new AdRequest.Builder().Build();
@@ -24,6 +26,7 @@ public class AdmobAdds : MonoBehaviour {
 	}
 	void _LoadInterstitial ()
 	{
+		if (interstitial != null) interstitial.Destroy ();
 		interstitial = new InterstitialAd(InterstitialID);
 
 		// Create an empty ad request.
@@ -42,9 +45,10 @@ public class AdmobAdds : MonoBehaviour {
 			Load_Banner();
 		}
 		// Checking IsLoaded first keeps the interstitial from being shown before an ad has
-		// arrived.
+		// arrived; it is shown once, not again for the ad that Load_Interstitial requests.
 		if (GameOver_Interstitial && interstitial.IsLoaded()) {
 			Load_Interstitial();
+			GameOver_Interstitial = false;
 		}
 	}
 

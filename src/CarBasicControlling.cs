@@ -96,13 +96,18 @@ public class CarBasicControlling : MonoBehaviour {
 				WheelRR.motorTorque = 0f ;
 			}
 		} 
-		// Braking overrides throttle by zeroing motor torque before applying brake torque.
+		// Braking overrides throttle by zeroing motor torque before applying brake torque; the
+		// rear brakes are let go again once the brake is released.
 		if (brakeValue) {
 			WheelRL.motorTorque = 0f;
 			WheelRR.motorTorque = 0f;
-			WheelRR.brakeTorque = 1f;
-			WheelRL.brakeTorque = 1f;
+			WheelRR.brakeTorque = maxBrakeTorque;
+			WheelRL.brakeTorque = maxBrakeTorque;
 				}
+		if (!brakeValue) {
+			WheelRR.brakeTorque = 0f;
+			WheelRL.brakeTorque = 0f;
+		}
 		if (!raceValue) {
 			WheelRL.motorTorque = maxRaceTorque*0f ;
 			WheelRR.motorTorque = maxRaceTorque*0f ;

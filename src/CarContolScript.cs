@@ -103,10 +103,12 @@ public class CarContolScript : MonoBehaviour {
 	//UI functionality
 	void TouchCode()
 	{
-		// Pedal state only changes on touches over the race or brake textures; a finger that moves
-		// keeps the last value.
+		// With no finger down both pedals are let go; otherwise pedal state only changes on touches
+		// over the race or brake textures, and a finger that moves keeps the last value.
 		if(Input.touches.Length <= 0)
 		{
+			raceValue = 0;
+			brakeValue = 0;
 		}
 		else
 		{

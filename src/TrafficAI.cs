@@ -155,7 +155,7 @@ public class TrafficAI : MonoBehaviour {
         // and so on, then 12-1, so each check mostly compares neighbouring spawn slots. Only ten
         // values exist for twelve slots.
         while (
-            rand1 == rand2 || rand2 == rand3 || rand3 == rand4 || rand4 == rand5 || rand6 == rand7 || rand7 == rand8 ||
+            rand1 == rand2 || rand2 == rand3 || rand3 == rand4 || rand4 == rand5 || rand5 == rand6 || rand6 == rand7 || rand7 == rand8 ||
             rand8 == rand9 || rand9 == rand10 || rand10 == rand11 || rand11 == rand12 || rand12 == rand1)
             rand1 = UnityEngine.Random.Range(0, 10);
         // Spawns at spawn point 0 with that point's position and rotation. The clone keeps the
@@ -190,7 +190,7 @@ public class TrafficAI : MonoBehaviour {
     void Wait2() {
         rand2 = UnityEngine.Random.Range(0, 10);
         while (
-            rand1 == rand2 || rand2 == rand3 || rand3 == rand4 || rand4 == rand5 || rand6 == rand7 || rand7 == rand8 ||
+            rand1 == rand2 || rand2 == rand3 || rand3 == rand4 || rand4 == rand5 || rand5 == rand6 || rand6 == rand7 || rand7 == rand8 ||
             rand8 == rand9 || rand9 == rand10 || rand10 == rand11 || rand11 == rand12 || rand12 == rand1)
             rand2 = UnityEngine.Random.Range(0, 10);
         // Same roll-and-spawn as Wait1, but for slot 2 at spawn point 1.
@@ -221,7 +221,7 @@ public class TrafficAI : MonoBehaviour {
     void Wait3() {
         rand3 = UnityEngine.Random.Range(0, 10);
         while (
-            rand1 == rand2 || rand2 == rand3 || rand3 == rand4 || rand4 == rand5 || rand6 == rand7 || rand7 == rand8 ||
+            rand1 == rand2 || rand2 == rand3 || rand3 == rand4 || rand4 == rand5 || rand5 == rand6 || rand6 == rand7 || rand7 == rand8 ||
             rand8 == rand9 || rand9 == rand10 || rand10 == rand11 || rand11 == rand12 || rand12 == rand1)
             rand3 = UnityEngine.Random.Range(0, 10);
         clone3 = (GameObject)Instantiate(traffic[rand3], spawnPoints[2].transform.position,
@@ -251,7 +251,7 @@ public class TrafficAI : MonoBehaviour {
     void Wait4() {
         rand4 = UnityEngine.Random.Range(0, 10);
         while (
-            rand1 == rand2 || rand2 == rand3 || rand3 == rand4 || rand4 == rand5 || rand6 == rand7 || rand7 == rand8 ||
+            rand1 == rand2 || rand2 == rand3 || rand3 == rand4 || rand4 == rand5 || rand5 == rand6 || rand6 == rand7 || rand7 == rand8 ||
             rand8 == rand9 || rand9 == rand10 || rand10 == rand11 || rand11 == rand12 || rand12 == rand1)
             rand4 = UnityEngine.Random.Range(0, 10);
         clone4 = (GameObject)Instantiate(traffic[rand4], spawnPoints[3].transform.position,
@@ -281,7 +281,7 @@ public class TrafficAI : MonoBehaviour {
     void Wait5() {
         rand5 = UnityEngine.Random.Range(0, 10);
         while (
-            rand1 == rand2 || rand2 == rand3 || rand3 == rand4 || rand4 == rand5 || rand6 == rand7 || rand7 == rand8 ||
+            rand1 == rand2 || rand2 == rand3 || rand3 == rand4 || rand4 == rand5 || rand5 == rand6 || rand6 == rand7 || rand7 == rand8 ||
             rand8 == rand9 || rand9 == rand10 || rand10 == rand11 || rand11 == rand12 || rand12 == rand1)
             rand5 = UnityEngine.Random.Range(0, 10);
         clone5 = (GameObject)Instantiate(traffic[rand5], spawnPoints[4].transform.position,
@@ -311,7 +311,7 @@ public class TrafficAI : MonoBehaviour {
     void Wait6() {
         rand6 = UnityEngine.Random.Range(0, 10);
         while (
-            rand1 == rand2 || rand2 == rand3 || rand3 == rand4 || rand4 == rand5 || rand6 == rand7 || rand7 == rand8 ||
+            rand1 == rand2 || rand2 == rand3 || rand3 == rand4 || rand4 == rand5 || rand5 == rand6 || rand6 == rand7 || rand7 == rand8 ||
             rand8 == rand9 || rand9 == rand10 || rand10 == rand11 || rand11 == rand12 || rand12 == rand1)
             rand6 = UnityEngine.Random.Range(0, 10);
         clone6 = (GameObject)Instantiate(traffic[rand6], spawnPoints[5].transform.position,
@@ -342,7 +342,7 @@ public class TrafficAI : MonoBehaviour {
     void Wait7() {
         rand7 = UnityEngine.Random.Range(0, 10);
         while (
-            rand1 == rand2 || rand2 == rand3 || rand3 == rand4 || rand4 == rand5 || rand6 == rand7 || rand7 == rand8 ||
+            rand1 == rand2 || rand2 == rand3 || rand3 == rand4 || rand4 == rand5 || rand5 == rand6 || rand6 == rand7 || rand7 == rand8 ||
             rand8 == rand9 || rand9 == rand10 || rand10 == rand11 || rand11 == rand12 || rand12 == rand1)
             rand7 = UnityEngine.Random.Range(0, 10);
         // The first slot of road two, at spawn point 6.
@@ -373,7 +373,7 @@ public class TrafficAI : MonoBehaviour {
     void Wait8() {
         rand8 = UnityEngine.Random.Range(0, 10);
         while (
-            rand1 == rand2 || rand2 == rand3 || rand3 == rand4 || rand4 == rand5 || rand6 == rand7 || rand7 == rand8 ||
+            rand1 == rand2 || rand2 == rand3 || rand3 == rand4 || rand4 == rand5 || rand5 == rand6 || rand6 == rand7 || rand7 == rand8 ||
             rand8 == rand9 || rand9 == rand10 || rand10 == rand11 || rand11 == rand12 || rand12 == rand1)
             rand8 = UnityEngine.Random.Range(0, 10);
         clone8 = (GameObject)Instantiate(traffic[rand8], spawnPoints[7].transform.position,
@@ -403,7 +403,7 @@ public class TrafficAI : MonoBehaviour {
     void Wait9() {
         rand9 = UnityEngine.Random.Range(0, 10);
         while (
-            rand1 == rand2 || rand2 == rand3 || rand3 == rand4 || rand4 == rand5 || rand6 == rand7 || rand7 == rand8 ||
+            rand1 == rand2 || rand2 == rand3 || rand3 == rand4 || rand4 == rand5 || rand5 == rand6 || rand6 == rand7 || rand7 == rand8 ||
             rand8 == rand9 || rand9 == rand10 || rand10 == rand11 || rand11 == rand12 || rand12 == rand1)
             rand9 = UnityEngine.Random.Range(0, 10);
         clone9 = (GameObject)Instantiate(traffic[rand9], spawnPoints[8].transform.position,
@@ -433,7 +433,7 @@ public class TrafficAI : MonoBehaviour {
     void Wait10() {
         rand10 = UnityEngine.Random.Range(0, 10);
         while (
-            rand1 == rand2 || rand2 == rand3 || rand3 == rand4 || rand4 == rand5 || rand6 == rand7 || rand7 == rand8 ||
+            rand1 == rand2 || rand2 == rand3 || rand3 == rand4 || rand4 == rand5 || rand5 == rand6 || rand6 == rand7 || rand7 == rand8 ||
             rand8 == rand9 || rand9 == rand10 || rand10 == rand11 || rand11 == rand12 || rand12 == rand1)
             rand10 = UnityEngine.Random.Range(0, 10);
         clone10 = (GameObject)Instantiate(traffic[rand10], spawnPoints[9].transform.position,
@@ -463,7 +463,7 @@ public class TrafficAI : MonoBehaviour {
     void Wait11() {
         rand11 = UnityEngine.Random.Range(0, 10);
         while (
-            rand1 == rand2 || rand2 == rand3 || rand3 == rand4 || rand4 == rand5 || rand6 == rand7 || rand7 == rand8 ||
+            rand1 == rand2 || rand2 == rand3 || rand3 == rand4 || rand4 == rand5 || rand5 == rand6 || rand6 == rand7 || rand7 == rand8 ||
             rand8 == rand9 || rand9 == rand10 || rand10 == rand11 || rand11 == rand12 || rand12 == rand1)
             rand11 = UnityEngine.Random.Range(0, 10);
         clone11 = (GameObject)Instantiate(traffic[rand11], spawnPoints[10].transform.position,
@@ -493,7 +493,7 @@ public class TrafficAI : MonoBehaviour {
     void Wait12() {
         rand12 = UnityEngine.Random.Range(0, 10);
         while (
-            rand1 == rand2 || rand2 == rand3 || rand3 == rand4 || rand4 == rand5 || rand6 == rand7 || rand7 == rand8 ||
+            rand1 == rand2 || rand2 == rand3 || rand3 == rand4 || rand4 == rand5 || rand5 == rand6 || rand6 == rand7 || rand7 == rand8 ||
             rand8 == rand9 || rand9 == rand10 || rand10 == rand11 || rand11 == rand12 || rand12 == rand1)
             rand12 = UnityEngine.Random.Range(0, 10);
         // The last slot on the ring. Its check against rand1 closes the pair chain.

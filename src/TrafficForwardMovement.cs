@@ -56,8 +56,7 @@ public class TrafficForwardMovement : MonoBehaviour
      if (hit.collider.tag == "TrafficBack" || hit.collider.tag=="PlayerBack")
      {
          maxRaceTorque = 10f;
-         // Brake torque stays at 10 after this; it is never cleared, so the wheels keep braking
-         // once a car has been close ahead.
+         // Race lets go of the brakes again in a frame with no car close ahead.
          maxBrakeTorque = 10f;
          Brake();
      }
@@ -77,6 +76,8 @@ public class TrafficForwardMovement : MonoBehaviour
     {
         WheelRL.motorTorque = maxRaceTorque;
         WheelRR.motorTorque = maxRaceTorque;
+        WheelRL.brakeTorque = 0f;
+        WheelRR.brakeTorque = 0f;
 
     }
 

@@ -112,10 +112,14 @@ public class DriveTests {
 			Assert.Equal (100f, car.WheelRR.brakeTorque);
 			p.Do ("touch 100 300 Ended", "frame");
 			Assert.Equal (20f, car.WheelFL.brakeTorque);
+			Assert.Equal (0f, car.WheelRR.brakeTorque);
 			Assert.Equal (0f, car.WheelRR.motorTorque);
 			p.Do ("touch 1150 300 Began", "frame");
 			Assert.Equal (0f, car.WheelRR.brakeTorque);
 			Assert.Equal (0f, car.WheelFR.brakeTorque);
+			// a finger that slides off Race and lifts lets go of the throttle
+			p.Do ("touch 700 300 Moved", "frame", "touch 700 300 Ended", "frame", "frame");
+			Assert.Equal (0f, car.WheelRR.motorTorque);
 			p.Frames (35);
 			p.Do ("tilt 0.5", "rpm Player 300", "frame");
 			Assert.True (car.WheelFL.steerAngle > 0);
@@ -147,10 +151,11 @@ public class DriveTests {
 			Assert.Equal (0f, car.WheelRR.motorTorque);
 			p.Do ("touch 1200 140 Ended", "frame", "touch 50 140 Began", "frame");
 			Assert.True (car.brakeValue);
-			Assert.Equal (1f, car.WheelRR.brakeTorque);
+			Assert.Equal (50f, car.WheelRR.brakeTorque);
 			Assert.Equal ("brakeLightMat", backLight.material.name);
 			p.Do ("touch 50 140 Ended", "frame");
 			Assert.False (car.raceValue || car.brakeValue);
+			Assert.Equal (0f, car.WheelRR.brakeTorque);
 			car.transform.eulerAngles = new Vector3 (0, 120, 0);
 			p.Frames (1);
 			Assert.Equal (Quaternion.identity, car.transform.rotation);
@@ -283,6 +288,8 @@ public class DriveTests {
 			Assert.Equal (0f, drive.WheelRR.brakeTorque);
 			p.Do ("move " + vehicle.name + " 0 1.56 4", "frame");
 			Assert.Equal (10f, drive.WheelRL.brakeTorque);
+			p.Do ("move " + vehicle.name + " 0 1.56 100", "frame");
+			Assert.Equal (0f, drive.WheelRL.brakeTorque);
 			p.Do ("move " + vehicle.name + " 0 0 4", "frame");
 			Assert.Equal (1.56f, vehicle.transform.position.y);
 		}

@@ -79,9 +79,10 @@ public class MenuTests {
 		}
 		using (Play p = new Play ("GameOver")) {
 			p.Frames (5);
+			Assert.True (p.Printed ("ad: AdMob banner banner destroyed"));
 			Assert.Single (p.printed, "ad: AdMob interstitial interstitial");
 			AdmobAdds.Hide_Interstitial ();
-			Assert.True (p.Printed ("ad: AdMob interstitial interstitial destroyed"));
+			Assert.Equal ("ad: AdMob interstitial interstitial destroyed", p.printed[p.printed.Count - 1]);
 		}
 	}
 

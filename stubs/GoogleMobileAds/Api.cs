@@ -31,6 +31,7 @@ namespace GoogleMobileAds.Api {
 			loaded = false;
 		}
 		public void Hide () { Engine.Print ("ad: AdMob banner " + id + " hidden"); }
+		public void Destroy () { Engine.Print ("ad: AdMob banner " + id + " destroyed"); }
 	}
 
 	public class InterstitialAd {
